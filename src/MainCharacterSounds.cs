@@ -217,7 +217,7 @@ public class MainCharacterSounds : MonoBehaviour
 		}
 
 		//player collect a picture
-		if(_collectPictures.foundMyPicture == CollectPictures.PictureStates.found)
+		if(_collectPictures.foundMyPicture == CollectPictures.FondPicture.yes)
 		{
 			PlayPickUpSound();
 		}

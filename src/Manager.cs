@@ -187,6 +187,23 @@ public partial class Manager : MonoBehaviour {
         Debug.Log(endScreenY);
     }
 
+    // One flag per language, side by side in the middle of the screen; the tooltip "Flag" + i is
+    // what HandleHoverSoundEvents reads.
+    private void ChooseLangGUI()
+    {
+        for (int i = 0; i < flags.Length; i++)
+        {
+            Rect flagRect = new Rect(Screen.width / 2 - flags.Length * 110 + i * 220, Screen.height / 2 - 60, 200, 120);
+            bool hovered = flagRect.Contains(Event.current.mousePosition);
+            GUI.Label(flagRect, new GUIContent(hovered ? flagsHover[i] : flags[i], "Flag" + i));
+            if (hovered && Select())
+            {
+                audioEvents.PlayFlagClickSound();
+                LoadLanguage(languages[i]);
+            }
+        }
+    }
+
     bool Select()
     {
         return Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.Space) || Input.GetMouseButton(0);

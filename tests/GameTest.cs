@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The stand-in's world is static: the tests run one at a time, each on a world booted anew.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class GameTest
+{
+	const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+	readonly StringWriter output = new StringWriter();
+
+	protected GameTest()
+	{
+		typeof(Translator).GetField("instance", All).SetValue(null, null);
+		Console.SetOut(output);
+		Host.Boot();
+	}
+
+	protected string Output { get { return output.ToString(); } }
+
+	/// <summary>Runs script lines as the start command does.</summary>
+	protected void Play(string script)
+	{
+		foreach (string line in script.Split('\n')) Host.Command(line);
+	}
+
+	/// <summary>Selects the English flag, skips the film and waits for Level1.</summary>
+	protected void EnterLevel1()
+	{
+		Play("click 400 290\nwait 1\nspace 1\nwait 40");
+		Assert.Equal("Level1", Application.loadedLevelName);
+	}
+
+	protected static T Get<T>(string objectName) where T : Component
+	{
+		return (T)GameObject.Find(objectName).GetComponent(typeof(T));
+	}
+
+	protected static object Field(object target, string name)
+	{
+		return target.GetType().GetField(name, All).GetValue(target);
+	}
+
+	protected static object Invoke(object target, string name, params object[] args)
+	{
+		return target.GetType().GetMethod(name, All).Invoke(target, args);
+	}
+
+	protected static Vector3 LadyAt { get { return GameObject.Find("Lady").transform.position; } }
+
+	protected static SimpleMove.MoveStates LadyState { get { return Get<SimpleMove>("Lady").CharacterMoveStates; } }
+}
