@@ -942,6 +942,7 @@ public class SimpleMove : MonoBehaviour
 
 			staresFound = StearsCheck();
 			organFound = OrganCheck();
+			pictureFrameLstFound = PictureFrameCheck();
 			
 			
 			if (justUsedStears)
@@ -1544,7 +1545,7 @@ public class SimpleMove : MonoBehaviour
 
 	#region PictureFrameCheck
 	/// <summary>
-	/// Not called in this class; pictureFrameLstFound is never set here.
+	/// Sets pictureFrameLstFound each frame beside the ladder and organ checks.
 	/// </summary>
 	private bool PictureFrameCheck()
 	{

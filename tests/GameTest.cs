@@ -7,7 +7,7 @@ using Xunit;
 // The stand-in's world is static: the tests run one at a time, each on a world booted anew.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public abstract class GameTest
+public abstract class GameTest : IDisposable
 {
 	const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 	readonly StringWriter output = new StringWriter();
@@ -20,6 +20,12 @@ public abstract class GameTest
 	}
 
 	protected string Output { get { return output.ToString(); } }
+
+	/// <summary>No script may have thrown during the test.</summary>
+	public void Dispose()
+	{
+		Assert.True(Engine.errors == 0, Output);
+	}
 
 	/// <summary>Runs script lines as the start command does.</summary>
 	protected void Play(string script)
