@@ -129,7 +129,7 @@ public static class Scenes
 	/// <summary>
 	/// One layout for every level, along z (right is -z): a wall at -40, the heroine at -50, the
 	/// picture wall at -55, pictures on the ground at -70 and -80, a ladder at -90 up to the floor
-	/// at 10 with a picture at -100 and a hole at -110, the organ at -115 and the elevator at -129.5,
+	/// at 10 with a picture at -100 and a hole at -110, the organ at -115 and the elevator at -129.76,
 	/// where ElevatorController's fixed gate positions put it.
 	/// </summary>
 	static void BuildLevel(string level)
@@ -227,17 +227,18 @@ public static class Scenes
 		result.AddComponent<ResultTexture>();
 		if (level == "Level5") Make("ZE", 0, -1000, 0).AddComponent<ZE>().m1 = new Material { name = "ZEPicture" };
 
-		GameObject elevator = Make("Elevator", 3, 1, -129.5f);
+		// Centred between ElevatorController's fixed open positions, so both gates travel alike.
+		GameObject elevator = Make("Elevator", 3, 1, -129.7638f);
 		elevator.AddComponent<ElevatorController>();
-		Box("LeftGate", 3, 1, -133.9662f, 0.2f, 4, 4, elevator);
+		Box("LeftGate", 3, 1, -134.4623f, 0.2f, 4, 4, elevator);
 		Box("RightGate", 3, 1, -125.0653f, 0.2f, 4, 4, elevator);
-		Make("ElevatorTop", 3, 21, -129.5f, elevator);
-		Make("ElevatorExit", -2, 1, -129.5f, elevator);
+		Make("ElevatorTop", 3, 21, -129.7638f, elevator);
+		Make("ElevatorExit", -2, 1, -129.7638f, elevator);
 
-		GameObject gear = Make("Gear", 6, 12, -129.5f);
+		GameObject gear = Make("Gear", 6, 12, -129.7638f);
 		GearAnimationHandler gearHandler = gear.AddComponent<GearAnimationHandler>();
 		gearHandler.RunRE = 60;
-		GameObject wheel = Box("GearWheel", 6, 12, -129.5f, 2, 2, 0.5f, gear);
+		GameObject wheel = Box("GearWheel", 6, 12, -129.7638f, 2, 2, 0.5f, gear);
 		wheel.AddComponent<Animation>().clip = new AnimationClip { name = "GearClip", length = 4f };
 		AnimationAudioControllerMul gearSounds = wheel.AddComponent<AnimationAudioControllerMul>();
 		gearSounds.audioSource = wheel.AddComponent<AudioSource>();

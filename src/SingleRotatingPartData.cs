@@ -77,7 +77,9 @@ public class SingleRotatingPartData : MonoBehaviour {
 				prevEngle = transform.rotation.eulerAngles.z;
 				newEngle = -1 * rotationSpeed * Time.deltaTime;
 				transform.rotation = transform.rotation * Quaternion.Euler(0,0,newEngle);
-				if(transform.rotation.eulerAngles.z < this.AngleCheck(prevEngle, transform.rotation.eulerAngles.z, false, endEngle)) {
+				// A step that lands exactly on the target ends the turn too; on 0 the next step
+				// (357.5) would never test below it.
+				if(transform.rotation.eulerAngles.z <= this.AngleCheck(prevEngle, transform.rotation.eulerAngles.z, false, endEngle)) {
 					transform.rotation = Quaternion.Euler(0,0,endEngle);
 					Rotating = false;
 					if(!this.CheckQueue()) {

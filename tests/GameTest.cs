@@ -33,6 +33,13 @@ public abstract class GameTest : IDisposable
 		foreach (string line in script.Split('\n')) Host.Command(line);
 	}
 
+	/// <summary>Runs frames until the condition holds, 3000 at most.</summary>
+	protected void WaitFor(Func<bool> condition)
+	{
+		for (int i = 0; i < 3000 && !condition(); i++) Play("wait 1");
+		Assert.True(condition());
+	}
+
 	/// <summary>Selects the English flag, skips the film and waits for Level1.</summary>
 	protected void EnterLevel1()
 	{
