@@ -119,8 +119,15 @@ public static class Host
 					Type type = parameters[i].ParameterType;
 					values[i] = type == typeof(GameObject) ? (object)Find(args[i]) : Convert.ChangeType(args[i], type, CultureInfo.InvariantCulture);
 				}
-				object result = m.Invoke(c, values);
-				Console.WriteLine("called " + c.GetType().Name + "." + method + (m.ReturnType == typeof(void) ? "" : " -> " + Format(result)));
+				try
+				{
+					object result = m.Invoke(c, values);
+					Console.WriteLine("called " + c.GetType().Name + "." + method + (m.ReturnType == typeof(void) ? "" : " -> " + Format(result)));
+				}
+				catch (TargetInvocationException e)
+				{
+					Console.WriteLine("error: " + e.InnerException.GetType().Name + ": " + e.InnerException.Message);
+				}
 				return;
 			}
 		Console.WriteLine("no method " + method + " with " + args.Length + " arguments on " + objectName);

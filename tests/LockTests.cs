@@ -138,12 +138,20 @@ public class LockTests : GameTest
 	}
 
 	[Fact]
-	public void Job11_OnLevel6TheRightCodeGoesToTheEndAtOnce()
+	public void Job12_ARightCodeOnEachLevelLeadsToTheNextOneLevel6GoesOnAtOnceThenEndAndStart()
 	{
-		OpenLock("6");
-		Enter(Code);
+		EnterLevel1();
+		for (int level = 1; level <= 6; level++)
+		{
+			Assert.Equal("Level" + level, Application.loadedLevelName);
+			Play("wait 40\nright 1300\nwait 5\nspace 1\nwait 40");
+			Enter(Code);
+			Play("space 1\nwait 2");
+			if (level == 6) Assert.Equal("End", Application.loadedLevelName);
+			else WaitFor(() => Application.loadedLevelName != "Level" + level);
+		}
 		Play("space 1\nwait 2");
-		Assert.Equal("End", Application.loadedLevelName);
+		Assert.Equal("Start", Application.loadedLevelName);
 	}
 
 	[Fact]
