@@ -103,6 +103,11 @@ public class LockTests : GameTest
 		Assert.Equal(-1000f, GameObject.Find("MainOrganPosition").transform.position.y);
 		Assert.Equal(SimpleMove.EndLevelStates.MoingToElevtor, Get<SimpleMove>("Lady").myEndLevelState);
 		Assert.True(Get<Animation>("GearWheel").IsPlaying("Rotate"));
+		AudioSource music = Get<levelMusic>("LevelMusic").musicAudioSource;
+		float down = music.volume;
+		Play("wait 120");
+		Assert.True(down < 0.6f);
+		Assert.Equal(down, music.volume);
 	}
 
 	[Fact]

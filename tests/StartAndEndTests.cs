@@ -67,6 +67,10 @@ public class StartAndEndTests : GameTest
 		Play("wait 60");
 		Assert.Equal(y - 20f, (float)Field(manager, "endScreenY"), 2);
 		Assert.True(Get<creditsMusic>("CreditsMusic").musicSource.isPlaying);
+		Play("wait 11700");
+		Assert.Equal(Manager.ActiveState.done, Field(manager, "state"));
+		Assert.True((float)Field(manager, "endScreenY") <= -3300);
+		Assert.DoesNotContain("texture credits_en", Engine.drawn);
 
 		Play("space 1\nwait 2");
 		Assert.Equal("Start", Application.loadedLevelName);
