@@ -228,7 +228,7 @@ namespace UnityEngine
 		public static bool GetMouseButton(int button) { return button == 0 && mouseNow; }
 	}
 
-	public enum EventType { Repaint, Layout }
+	public enum EventType { Repaint }
 
 	public class Event
 	{

@@ -50,7 +50,7 @@ namespace UnityEngine
 		public bool isPlaying { get { return playing && (loop || Time.time < startTime + duration); } }
 	}
 
-	public enum QueueMode { CompleteOthers, PlayNow }
+	public enum QueueMode { CompleteOthers }
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
@@ -110,7 +110,7 @@ namespace UnityEngine
 		/// <summary>CompleteOthers waits for the clip that plays to end.</summary>
 		public void PlayQueued(string stateName, QueueMode mode)
 		{
-			if (current == null || mode == QueueMode.PlayNow) Play(stateName);
+			if (current == null) Play(stateName);
 			else if (this[stateName] != null) queued.Enqueue(this[stateName]);
 		}
 

@@ -25,8 +25,6 @@ namespace UnityEngine
 			GameObject g = o is Component ? ((Component)o).gameObject : (GameObject)o;
 			g.transform.Root().gameObject.keep = true;
 		}
-
-		public override string ToString() { return name; }
 	}
 
 	public sealed class GameObject : Object
