@@ -57,11 +57,6 @@ public abstract class GameTest : IDisposable
 		return target.GetType().GetField(name, All).GetValue(target);
 	}
 
-	protected static object Invoke(object target, string name, params object[] args)
-	{
-		return target.GetType().GetMethod(name, All).Invoke(target, args);
-	}
-
 	protected static Vector3 LadyAt { get { return GameObject.Find("Lady").transform.position; } }
 
 	protected static SimpleMove.MoveStates LadyState { get { return Get<SimpleMove>("Lady").CharacterMoveStates; } }
