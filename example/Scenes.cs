@@ -54,8 +54,7 @@ public static class Scenes
 	{
 		Texture[] images = new Texture[imageKeys.Length];
 		for (int i = 0; i < images.Length; i++)
-			images[i] = new Texture { name = imageKeys[i] + "_" + lang, width = 256, height = i == 0 ? 2048 : 64 };
-		images[0].width = 512;
+			images[i] = new Texture { name = imageKeys[i] + "_" + lang, width = i == 0 ? 512 : 256, height = i == 0 ? 2048 : 64 };
 		return images;
 	}
 

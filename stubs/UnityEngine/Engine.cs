@@ -61,7 +61,8 @@ namespace UnityEngine
 			while (fixedSteps < due) { fixedSteps++; Each("FixedUpdate"); }
 			Each("Update");
 			foreach (GameObject g in objects.ToArray())
-				if (g.active && !g.destroyed && g.GetComponent(typeof(Animation)) != null) ((Animation)g.GetComponent(typeof(Animation))).Advance(Time.deltaTime);
+				if (g.active && !g.destroyed)
+					foreach (Component c in g.GetComponents(typeof(Animation))) ((Animation)c).Advance(Time.deltaTime);
 			drawn.Clear();
 			Each("OnGUI");
 			foreach (GameObject g in doomed.ToArray()) Remove(g);
