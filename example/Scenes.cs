@@ -292,7 +292,7 @@ public static class Scenes
 	}
 
 	/// <summary>The heroine, two units tall; her clips are frame ranges of one clip at 30 frames a
-	/// second, in AnimationController's order.</summary>
+	/// second, in AnimationController's order, on her own Animation and her body's, which play in step.</summary>
 	static void BuildLady()
 	{
 		GameObject lady = Make("Lady", 0, 1.5f, -50);
@@ -311,7 +311,9 @@ public static class Scenes
 		lady.AddComponent<MainCharacterSounds>();
 		lady.AddComponent<MainCharacterAnimations>();
 		lady.AddComponent<CollectPictures>();
-		Make("LadyBody", 0, 1.5f, -50, lady).AddComponent<Animation>().clip = new AnimationClip { name = "LadyClip", length = 17f };
+		AnimationClip ladyClip = new AnimationClip { name = "LadyClip", length = 17f };
+		lady.AddComponent<Animation>().clip = ladyClip;
+		Make("LadyBody", 0, 1.5f, -50, lady).AddComponent<Animation>().clip = ladyClip;
 		GameObject lamps = Make("Lamps", 0, 2, -50, lady);
 		Make("LampHolder", 0, 2, -50, lamps);
 		Make("LampLeft", 0, 2.5f, -49.7f, lamps).AddComponent<Light>();

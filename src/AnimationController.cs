@@ -187,12 +187,10 @@ public class AnimationController : MonoBehaviour {
 	//clear all animations
 	public void ClearAnimationList()
 	{
-		// The loop header compares with greater-than and uses this object's own Animation, not the
-		// list.
-		for(var i=0; i>animation.GetClipCount(); i++)
+		// The loop header uses this object's own Animation, not the list.
+		for(var i=0; i<animation.GetClipCount(); i++)
 		{
-			// Only the first 12 names are visited here, while Start registers 25.
-			for(var j=0; j<12; j++)
+			for(var j=0; j<animationNames.Count; j++)
 			{
 				foreach(Animation thisAnimation in theAnimations)
 				{

@@ -110,6 +110,12 @@ public class SoundAndEffectTests : GameTest
 		Assert.Equal(new List<int> { -114, -115, 3, 1 }, Get<HoleList>("iHole").Borders[organ]);
 		Assert.Equal(new List<int> { 8, -4, -109, -121 }, Get<GrounPictureList>("GroundPictures").Borders[organ]);
 		Assert.Equal(new List<int> { -84, -96, 1, -21, 14, 2, -85, -95 }, Get<StareList>("Stares").Borders[GameObject.Find("Ladder")]);
+
+		Play("call Lady ClearAnimationList\nright 30");
+		List<string> names = (List<string>)Field(Get<AnimationController>("Lady"), "animationNames");
+		Assert.Equal(25, names.Count);
+		foreach (string objectName in new[] { "Lady", "LadyBody" })
+			Assert.All(names, n => Assert.Null(Get<Animation>(objectName)[n]));
 	}
 
 	[Fact]

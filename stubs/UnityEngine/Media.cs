@@ -91,7 +91,12 @@ namespace UnityEngine
 			states[newName] = new AnimationState { name = newName, clip = source, start = firstFrame / source.frameRate, length = (lastFrame - firstFrame) / source.frameRate };
 		}
 
-		public void RemoveClip(string clipName) { states.Remove(clipName); }
+		/// <summary>A removed clip that plays stops.</summary>
+		public void RemoveClip(string clipName)
+		{
+			if (current != null && current.name == clipName) current = null;
+			states.Remove(clipName);
+		}
 		public int GetClipCount() { return states.Count; }
 		public AnimationState this[string stateName] { get { AnimationState s; states.TryGetValue(stateName, out s); return s; } }
 
