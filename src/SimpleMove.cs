@@ -1545,7 +1545,7 @@ public class SimpleMove : MonoBehaviour
 
 	#region PictureFrameCheck
 	/// <summary>
-	/// Sets pictureFrameLstFound each frame beside the ladder and organ checks.
+	/// Its result sets pictureFrameLstFound each frame, beside the ladder and organ checks.
 	/// </summary>
 	private bool PictureFrameCheck()
 	{

@@ -76,7 +76,7 @@ public class TutorialAndCheatTests : GameTest
 			List<int> left = new List<int> { 0, 1, 2, 3 };
 			while (left.RemoveAll(d => !left.Exists(o => locks[d][o] != 0)) > 0) { }
 			Assert.Empty(left);
-			for (int i = 0; i < 4; i++) Assert.InRange(locks[i].FindAll(n => n < -3 || n > 3).Count, 0, 0);
+			for (int i = 0; i < 4; i++) Assert.All(locks[i], n => Assert.InRange(n, -3, 3));
 		}
 	}
 }

@@ -94,7 +94,7 @@ namespace UnityEngine
 		/// <summary>A removed clip that plays stops.</summary>
 		public void RemoveClip(string clipName)
 		{
-			if (current != null && current.name == clipName) current = null;
+			if (IsPlaying(clipName)) current = null;
 			states.Remove(clipName);
 		}
 		public int GetClipCount() { return states.Count; }
@@ -106,8 +106,11 @@ namespace UnityEngine
 			AnimationState s = this[stateName];
 			if (s == null) return false;
 			queued.Clear();
-			if (current != s) s.time = s.speed < 0 ? s.length : 0;
-			if (current != s) Engine.Started("clip " + name + ":" + stateName);
+			if (current != s)
+			{
+				s.time = s.speed < 0 ? s.length : 0;
+				Engine.Started("clip " + name + ":" + stateName);
+			}
 			current = s;
 			return true;
 		}

@@ -176,7 +176,10 @@ namespace UnityEngine
 			get
 			{
 				foreach (GameObject g in Engine.objects)
-					if (g.active && !g.destroyed && g.GetComponent(typeof(Camera)) != null) return (Camera)g.GetComponent(typeof(Camera));
+				{
+					Component camera = g.GetComponent(typeof(Camera));
+					if (g.active && !g.destroyed && camera != null) return (Camera)camera;
+				}
 				return null;
 			}
 		}
