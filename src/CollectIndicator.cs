@@ -18,8 +18,7 @@ public class CollectIndicator : MonoBehaviour {
 		if(show) {
 			Vector3 s = new Vector3();
 			s = transform.localScale;
-			// Grows to just over 1.5, then shrinks below 0, then hides and stops. Show again
-			// regrows only if grow was reset, and nothing here resets it.
+			// Grows to just over 1.5, then shrinks below 0, then hides at zero scale and stops.
 			if(grow) {
 				s.x += speed*Time.deltaTime;
 				s.y += speed*Time.deltaTime;
@@ -34,16 +33,15 @@ public class CollectIndicator : MonoBehaviour {
 			} else if (s.x < 0){
 				show = false;
 				transform.renderer.enabled = false;
-				transform.localScale = new Vector3(0, 0, 0);
+				s = new Vector3(0, 0, 0);
 			}
-			// This overwrites the zero scale set in the hide branch, leaving the slightly negative
-			// value.
 			transform.localScale = s;
 		}
 	}
 	
 	public void Show() {
 		show = true;
+		grow = true;
 		transform.renderer.enabled = true;
 	}
 }

@@ -13,7 +13,7 @@ public class GrounPictureList : MonoBehaviour {
 			AddBorder(	transform.GetChild(i).gameObject,
 				(int)(transform.GetChild(i).position.y + transform.GetChild(i).lossyScale.y/2 + 5),
 				(int)(transform.GetChild(i).position.y - transform.GetChild(i).lossyScale.y/2 - 5),
-				(int)(transform.GetChild(i).position.z + (int)(transform.GetChild(i).lossyScale.z/2) + 5),
+				(int)(transform.GetChild(i).position.z + transform.GetChild(i).lossyScale.z/2 + 5),
 				(int)(transform.GetChild(i).position.z - transform.GetChild(i).lossyScale.z/2 - 5)	);
 			// The trigger children are hidden, but their positions still define the pickup zones.
 			transform.GetChild(i).renderer.enabled = false;

@@ -1588,12 +1588,13 @@ public class SimpleMove : MonoBehaviour
 	
 	/// <summary>
 	/// Layout: z in [1..0], x in [3..2], y in [5..4], rail limits in [6] and [7]. If several
-	/// ladders overlap, the last one in iteration order wins. It is only searched while grounded.
+	/// ladders overlap, the last one in iteration order wins. It is only searched while grounded
+	/// and not dragging a ladder, so the ladder she drags stays the one she moves.
 	/// </summary>
 	private bool StearsCheck()
 	{
 		bool found = false;
-		if (ground)
+		if (ground && !moveItNow)
 		{
 			foreach (var Border in this._stareList.Borders)
 			{

@@ -23,13 +23,13 @@ public class StareList : MonoBehaviour {
 	{
 		for (int i=0; i< transform.GetChildCount (); i++) {
 			// Padding is lopsided: z is widened by 5 on both sides, min x by 20 and min y by 10,
-			// while max x and max y are truncated inner sums with no padding. Z extent comes from
-			// scale x and x extent from scale z.
+			// while max x and max y have no padding. Z extent comes from scale x and x extent from
+			// scale z.
 			AddBorder(transform.GetChild(i).gameObject,(int)(transform.GetChild(i).position.z + transform.GetChild(i).lossyScale.x/2 +5 ),		// maximum z
 			          (int)(transform.GetChild(i).position.z - transform.GetChild(i).lossyScale.x/2 -5) , 														// minimum z
-			          (int)(transform.GetChild(i).position.x + (int)((transform.GetChild(i).lossyScale.z/2))), 													// maximum x
+			          (int)(transform.GetChild(i).position.x + (transform.GetChild(i).lossyScale.z/2)), 													// maximum x
 			          (int)(transform.GetChild(i).position.x - (transform.GetChild(i).lossyScale.z/2) -20), 													// minimum x
-			          (int)(transform.GetChild(i).position.y + (int)((transform.GetChild(i).lossyScale.y/2))), 													// maximum y
+			          (int)(transform.GetChild(i).position.y + (transform.GetChild(i).lossyScale.y/2)), 													// maximum y
 			          (int)(transform.GetChild(i).position.y - transform.GetChild(i).lossyScale.y/2 -10),															// minimum y
 			          (int)(transform.GetChild(i).transform.GetChild(0).transform.position.z + (transform.GetChild(i).transform.GetChild(0).transform.lossyScale.z/2)),// rail maximum z
 			          (int)(transform.GetChild(i).transform.GetChild(0).transform.position.z - (transform.GetChild(i).transform.GetChild(0).transform.lossyScale.z/2)) // rail min z

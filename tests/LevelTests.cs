@@ -69,8 +69,18 @@ public class LevelTests : GameTest
 	[Fact]
 	public void Job7_HoldingSpaceDragsTheLadderAlongItsRailAndLettingGoMeasuresItAgain()
 	{
-		EnterLevel1();
-		Play("right 780\nwait 2\nspace 40");
+		// A second ladder just past the first one's rail, added before the level starts: dragging
+		// the first into its bounds must not take it up instead.
+		Play("click 400 290\nwait 1\nspace 1\nwait 1");
+		GameObject second = new GameObject("Ladder2"), rail = new GameObject("Rail2");
+		second.transform.parent = GameObject.Find("Stares").transform;
+		second.transform.position = new Vector3(0, 8, -100);
+		second.transform.localScale = new Vector3(2, 12, 2);
+		rail.transform.parent = second.transform;
+		rail.transform.position = new Vector3(0, 0, -100);
+		second.AddComponent<Renderer>();
+		rail.AddComponent<Renderer>();
+		Play("wait 39\nright 780\nwait 2\nspace 40");
 		Assert.Equal(SimpleMove.MoveStates.grabStares, LadyState);
 		Assert.Equal(-90f, LadyAt.z);
 		Assert.DoesNotContain(GameObject.Find("Ladder"), Get<StareList>("Stares").Borders.Keys);
@@ -83,6 +93,7 @@ public class LevelTests : GameTest
 		Assert.Equal(-90f, GameObject.Find("Rail").transform.position.z);
 		Play("space+right 200");
 		Assert.Equal(-95f, GameObject.Find("Ladder").transform.position.z);
+		Assert.Equal(-100f, second.transform.position.z);
 		Play("space+left 400");
 		Assert.Equal(-85f, GameObject.Find("Ladder").transform.position.z);
 		Assert.Equal(-85f, LadyAt.z, 3);
@@ -98,7 +109,7 @@ public class LevelTests : GameTest
 		EnterLevel1();
 		PicureFrameController frame = Get<PicureFrameController>("Frame2");
 		Assert.Equal("Portrait", GameObject.Find("Frame2").transform.renderer.material.name);
-		Play("right 302");
+		Play("right 282");
 		Assert.False(GameObject.Find("Picture2").transform.renderer.enabled);
 		Assert.True(frame.pictureCheck);
 		Assert.Equal("picture2", GameObject.Find("Frame2").transform.renderer.material.name);
@@ -110,6 +121,9 @@ public class LevelTests : GameTest
 		Assert.True(indicator.localScale.x > 0.5f);
 		Play("wait 30");
 		Assert.False(indicator.renderer.enabled);
+		Play("call Indicator2 Show\nwait 5");
+		Assert.True(indicator.renderer.enabled);
+		Assert.True(indicator.localScale.x > 0.5f);
 		Assert.Equal("NumberTextures" + frame.myLockNumber, Get<MainPictureController>("PictureFrameList").GetPictureNumberMaterial(2).name);
 	}
 
@@ -149,8 +163,8 @@ public class LevelTests : GameTest
 		Assert.Equal(new List<int> { -39, -41, 10, 0 }, Bounds(Get<WallList>("iWalls").Borders, "WallLeft"));
 		Assert.Equal(new List<int> { -108, -112, 12, 9 }, Bounds(Get<HoleList>("iHole").Borders, "Hole"));
 		Assert.Equal(new List<int> { -84, -96, 1, -21, 14, -8, -85, -95 }, Bounds(Get<StareList>("Stares").Borders, "Ladder"));
-		Assert.Equal(new List<int> { 6, -4, -65, -75 }, Bounds(Get<GrounPictureList>("GroundPictures").Borders, "GroundPicture2"));
-		Assert.Equal(new List<int> { 16, 5, -95, -105 }, Bounds(Get<GrounPictureList>("GroundPictures").Borders, "GroundPicture3"));
+		Assert.Equal(new List<int> { 6, -4, -64, -75 }, Bounds(Get<GrounPictureList>("GroundPictures").Borders, "GroundPicture2"));
+		Assert.Equal(new List<int> { 16, 5, -94, -105 }, Bounds(Get<GrounPictureList>("GroundPictures").Borders, "GroundPicture3"));
 		Assert.False(GameObject.Find("Ground").transform.renderer.enabled);
 	}
 
