@@ -42,6 +42,13 @@ public class AnimationAudioControllerMul : MonoBehaviour
 
         anEv = new AnimationEvent[sounds.Length];
 
+        // The clip is shared, and its events reach every instance that plays it, so only the first
+        // instance to start adds them.
+        foreach (AnimationEvent added in anim.clip.events)
+        {
+            if (added.functionName == "PlayAnimSound") return;
+        }
+
         //setup the animation event to call the PlayAnimSound event on this script
         for (int i = 0; i < sounds.Length; i++)
         {
@@ -49,8 +56,6 @@ public class AnimationAudioControllerMul : MonoBehaviour
             anEv[i].messageOptions = SendMessageOptions.DontRequireReceiver;
             anEv[i].time = frameToPlay[i] / frameRate;
             anEv[i].functionName = "PlayAnimSound";
-            // Events are added to the shared clip in Start, so each new instance adds another set
-            // to it.
             anim.clip.AddEvent(anEv[i]);
         }
     }

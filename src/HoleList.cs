@@ -28,8 +28,8 @@ public class HoleList : MonoBehaviour {
 	public void AddBorder (GameObject item)
 	{
 				Borders.Add (item, new List<int> ());
-				Borders [item].Add ((int)(item.transform.position.z + (item.transform.lossyScale.x / 2)));
-				Borders [item].Add ((int)(item.transform.position.z - (item.transform.lossyScale.x / 2)));
+				Borders [item].Add ((int)(item.transform.position.z + (item.transform.lossyScale.z / 2)));
+				Borders [item].Add ((int)(item.transform.position.z - (item.transform.lossyScale.z / 2)));
 				Borders [item].Add ((int)(item.transform.position.y + (item.transform.lossyScale.y / 2)));
 				Borders [item].Add ((int)(item.transform.position.y - (item.transform.lossyScale.y / 2)));
 

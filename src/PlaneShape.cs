@@ -26,9 +26,7 @@ public class PlaneShape : MonoBehaviour
     void Update()
     {
 
-        // Reads lossyScale but writes localScale, so the two match only when the parents are
-        // unscaled.
-        Vector3 myScale = gameObject.transform.lossyScale;
+        Vector3 myScale = gameObject.transform.localScale;
         if (increaseW)
         {
             myScale.x += speed * Time.deltaTime;

@@ -11,8 +11,7 @@ public class WallList : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		for (int i=0; i< transform.GetChildCount (); i++) {
-			// Start derives z extent from scale z, while AddBorder(item) uses scale x, so the two
-			// paths disagree for non-square walls.
+			// Both this loop and AddBorder(item) take the z extent from scale z.
 			AddBorder(transform.GetChild(i).gameObject,(int)(transform.GetChild(i).position.z + transform.GetChild(i).lossyScale.z/2 ),		// maximum z
 			          (int)(transform.GetChild(i).position.z - transform.GetChild(i).lossyScale.z/2), 																// minimum z
 			          (int)(transform.GetChild(i).position.y + (transform.GetChild(i).lossyScale.y/2)), 															// maximum y
@@ -31,10 +30,10 @@ public class WallList : MonoBehaviour {
 		Borders.Add(item, new List<int>());
 		
 		// maximum z
-		Borders[item].Add((int)(item.transform.position.z + item.transform.lossyScale.x/2));
+		Borders[item].Add((int)(item.transform.position.z + item.transform.lossyScale.z/2));
 		
 		// minimum z
-		Borders[item].Add((int)(item.transform.position.z - item.transform.lossyScale.x/2));
+		Borders[item].Add((int)(item.transform.position.z - item.transform.lossyScale.z/2));
 		
 		// maximum y
 		

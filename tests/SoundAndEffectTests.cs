@@ -34,11 +34,24 @@ public class SoundAndEffectTests : GameTest
 	[Fact]
 	public void Job15_WindGustsRandomSoundsAndSoundsAtAnimationFrames()
 	{
-		EnterLevel1();
+		// A second wheel of the gear shares the first one's clip, and so its events.
+		Play("click 400 290\nwait 1\nspace 1\nwait 1");
+		AnimationAudioControllerMul first = Get<AnimationAudioControllerMul>("GearWheel");
+		GameObject wheel = new GameObject("GearWheel2");
+		wheel.transform.parent = GameObject.Find("Gear").transform;
+		wheel.AddComponent<Animation>().clip = Get<Animation>("GearWheel").clip;
+		AnimationAudioControllerMul second = wheel.AddComponent<AnimationAudioControllerMul>();
+		second.audioSource = wheel.AddComponent<AudioSource>();
+		second.sounds = first.sounds;
+		second.frameToPlay = first.frameToPlay;
+		second.frameRate = first.frameRate;
+		Play("wait 39");
 		Assert.Contains("log: test lyd", Output);
-		Assert.Equal("gearClick0", Get<AnimationAudioControllerMul>("GearWheel").audioSource.clip.name);
+		Assert.Equal("gearClick0", first.audioSource.clip.name);
+		Assert.Equal("gearClick0", second.audioSource.clip.name);
 		Play("wait 60");
-		Assert.Equal("gearClick1", Get<AnimationAudioControllerMul>("GearWheel").audioSource.clip.name);
+		Assert.Equal("gearClick1", first.audioSource.clip.name);
+		Assert.Equal("gearClick1", second.audioSource.clip.name);
 		windRandom wind = Get<windRandom>("Wind");
 		RandomDelayController random = Get<RandomDelayController>("RandomSounds");
 		bool gust = false, sound = false;
@@ -82,12 +95,14 @@ public class SoundAndEffectTests : GameTest
 	public void Job17_PublicCallsResizeOverTimeColourTheResultReverseAClipAndAddBorders()
 	{
 		EnterLevel1();
+		// Under a parent of scale (1, 2, 2) the plane still reaches its own size and stays there.
+		GameObject.Find("Clue").transform.parent = GameObject.Find("MiniOrgan").transform;
 		Play("call Clue ChangeSize 3 0.5\nwait 30");
 		Vector3 clue = GameObject.Find("Clue").transform.localScale;
 		Assert.Equal(2f, clue.x, 1);
 		Assert.Equal(0.5f, clue.y);
 		Play("wait 31");
-		Assert.Equal(3f, GameObject.Find("Clue").transform.localScale.x);
+		Assert.Equal(new Vector3(3, 0.5f, 1).ToString(), GameObject.Find("Clue").transform.localScale.ToString());
 		Play("call Number ChangeSize 4 0.5\nwait 15");
 		Assert.Equal(0.5f, GameObject.Find("Number").transform.localScale.z);
 		Assert.True(GameObject.Find("Number").transform.localScale.x < 4);
@@ -106,8 +121,8 @@ public class SoundAndEffectTests : GameTest
 		Play("call Stares RemoveBorder Ladder\ncall Stares AddBorder Ladder");
 		GameObject organ = GameObject.Find("MiniOrgan");
 		Assert.Equal(new List<int> { 3, 1 }, Get<FloorList>("Floors").Borders[organ]);
-		Assert.Equal(new List<int> { -114, -115, 3, 1 }, Get<WallList>("iWalls").Borders[organ]);
-		Assert.Equal(new List<int> { -114, -115, 3, 1 }, Get<HoleList>("iHole").Borders[organ]);
+		Assert.Equal(new List<int> { -114, -116, 3, 1 }, Get<WallList>("iWalls").Borders[organ]);
+		Assert.Equal(new List<int> { -114, -116, 3, 1 }, Get<HoleList>("iHole").Borders[organ]);
 		Assert.Equal(new List<int> { 8, -4, -109, -121 }, Get<GrounPictureList>("GroundPictures").Borders[organ]);
 		Assert.Equal(new List<int> { -84, -96, 1, -21, 14, 2, -85, -95 }, Get<StareList>("Stares").Borders[GameObject.Find("Ladder")]);
 

@@ -66,8 +66,10 @@ namespace UnityEngine
 		public float frameRate = 30f;
 		/// <summary>Seconds, set by the host.</summary>
 		public float length = 1f;
-		internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
-		public void AddEvent(AnimationEvent e) { events.Add(e); }
+		readonly List<AnimationEvent> added = new List<AnimationEvent>();
+		public void AddEvent(AnimationEvent e) { added.Add(e); }
+		/// <summary>A copy of the clip's events.</summary>
+		public AnimationEvent[] events { get { return added.ToArray(); } }
 	}
 
 	public class AnimationState
@@ -140,7 +142,7 @@ namespace UnityEngine
 			if (s == null) return;
 			float before = s.time;
 			s.time += deltaTime * s.speed;
-			foreach (AnimationEvent e in s.clip.events.ToArray())
+			foreach (AnimationEvent e in s.clip.events)
 			{
 				float at = e.time - s.start;
 				if (s.speed >= 0 ? (at >= before && at < s.time) : (at <= before && at > s.time)) SendMessage(e.functionName);
