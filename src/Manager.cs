@@ -173,10 +173,13 @@ public partial class Manager : MonoBehaviour {
     private void ShowCredits()
     {
         Texture credits = Translator.getimage("credits");
-        endScreenY -= creditsSpeed * Time.deltaTime;
-        // Height keeps the texture's aspect ratio at half the screen width. Both sizes are int in
-        // Unity, so the integer division gives 0 when height is less than width.
-        Rect cred = new Rect(-25, endScreenY, Screen.width * 0.5f, 0.5f * Screen.width * (credits.height / credits.width));
+        // OnGUI runs for several events a frame; the credits scroll once a frame, on Repaint.
+        if (Event.current.type == EventType.Repaint)
+        {
+            endScreenY -= creditsSpeed * Time.deltaTime;
+        }
+        // Height keeps the texture's aspect ratio at half the screen width.
+        Rect cred = new Rect(-25, endScreenY, Screen.width * 0.5f, 0.5f * Screen.width * ((float)credits.height / credits.width));
         GUI.DrawTexture(cred, credits);
 
         // The scroll stops at the fixed -3300 pixels, whatever the screen or texture size.
@@ -216,7 +219,7 @@ public partial class Manager : MonoBehaviour {
 
 	private void PlayInGameMovie(){
 		Rect expectedSize = new Rect(
-			Screen.width/2-50*2, //center horizontaly
+			Screen.width/2-140, //center horizontaly
 			Screen.height-20, //20 from bottom
 			2*140, //twice the width of the message
 			2*50  //twice the height
