@@ -50,11 +50,14 @@ public class EndGameMovieController : MonoBehaviour {
     }
 	
 	bool first = true;
+	bool started = false;
 	/// <summary>
-	/// The first time the movie is found not playing, the end movie is taken as finished.
+	/// The first time the movie is found not playing after it played, the end movie is taken as
+	/// finished.
 	/// </summary>
 	void Update () {
-		if (first && !theMovie.isPlaying)
+		started |= theMovie.isPlaying;
+		if (first && started && !theMovie.isPlaying)
 		{
 			first = false;
 			

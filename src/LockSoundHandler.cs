@@ -293,8 +293,7 @@ public class LockSoundHandler : MonoBehaviour
 			ambAudioSource.Stop();
 		}
 
-		// Starts each loop once its start clip ends; the second check tests firstLoop1, which the
-		// first check may already have cleared in the same frame.
+		// Starts each loop once its start clip ends.
 		if(loopElevator && !el1StartAudioSource.isPlaying && firstLoop1)
 		{
 			el1LoopAudioSource.Play();
@@ -302,7 +301,7 @@ public class LockSoundHandler : MonoBehaviour
 			firstLoop1 = false;
 		}
 
-		if(loopElevator && !el2StartAudioSource.isPlaying && firstLoop1)
+		if(loopElevator && !el2StartAudioSource.isPlaying && firstLoop2)
 		{
 			el2LoopAudioSource.Play();
 

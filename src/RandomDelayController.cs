@@ -49,6 +49,7 @@ public class RandomDelayController : MonoBehaviour
         
         origMinVol = minVolume;
         origMaxVol = maxVolume;
+        startPosition = transform.position;
     }
 
     void Update()
@@ -133,9 +134,8 @@ public class RandomDelayController : MonoBehaviour
         }
 
         audioSource.volume = vol;
-        // This overrides the clip chosen in Update and picks from the whole array, ignoring
-        // clipNumber.
-        audioSource.clip = clips[Random.Range(0, clips.Length)];
+        // This picks again among the first clipNumber clips, as Update does.
+        audioSource.clip = clips[Random.Range(0, clipNumber)];
         audioSource.Play();
         waitForPlay = true;
     }

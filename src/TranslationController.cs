@@ -50,6 +50,7 @@ public class TranslationController : MonoBehaviour
 		
 		Translator.Instance.SetImageKeys(imageKeys);
 		Translator.Instance.LoadLanguage(textTranslations[0], imagesList[0]);
+		Translator.Instance.warnOnlyOnce = this.warnOnlyOnce;
 
 		languageLoaded = true;
 	}

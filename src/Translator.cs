@@ -106,8 +106,8 @@ public class Translator
 			Debug.LogWarning("No translation for image key: "+imageKey);
 		}
 		
-		// A missing image falls back to the texture of the first image key.
-		return imageTable["img:"+imageKeys[0]] as Texture;
+		// A missing image falls back to the texture of the first image key, or null without keys.
+		return imageKeys.Length > 0 ? imageTable["img:"+imageKeys[0]] as Texture : null;
 	}
 	
 	public void SetImageKeys(string[] imageKeys)

@@ -28,15 +28,15 @@ public class windRandom : MonoBehaviour {
 		
 		if(!audioSource0.isPlaying && rnd == 1)
 		{
-			// The int upper bound is excluded, so only the first two clips of each array are used.
-			audioSource0.clip = windShortClips[Random.RandomRange(0,2)];
+			// The int upper bound is excluded, so the length reaches every clip of the array.
+			audioSource0.clip = windShortClips[Random.RandomRange(0,windShortClips.Length)];
 			
 			audioSource0.Play();
 		}
 		
 		if(!audioSource1.isPlaying && rnd == 0)
 		{
-			audioSource1.clip = windClips[Random.RandomRange(0,2)];
+			audioSource1.clip = windClips[Random.RandomRange(0,windClips.Length)];
 			
 			audioSource1.Play();
 		}
