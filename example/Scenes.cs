@@ -22,7 +22,7 @@ public static class Scenes
 		}
 	}
 
-	static GameObject Make(string name, float x, float y, float z, GameObject parent = null)
+	public static GameObject Make(string name, float x, float y, float z, GameObject parent = null)
 	{
 		GameObject g = new GameObject(name);
 		if (parent != null) g.transform.parent = parent.transform;
@@ -30,7 +30,7 @@ public static class Scenes
 		return g;
 	}
 
-	static GameObject Box(string name, float x, float y, float z, float sx, float sy, float sz, GameObject parent = null)
+	public static GameObject Box(string name, float x, float y, float z, float sx, float sy, float sz, GameObject parent = null)
 	{
 		GameObject g = Make(name, x, y, z, parent);
 		g.transform.localScale = new Vector3(sx, sy, sz);

@@ -40,11 +40,19 @@ public abstract class GameTest : IDisposable
 		Assert.True(condition());
 	}
 
-	/// <summary>Selects the English flag, skips the film and waits for Level1.</summary>
+	/// <summary>Selects the English flag and skips the film: Level1 is built, and its scripts
+	/// start in the next frame.</summary>
+	protected void LoadLevel1()
+	{
+		Play("click 400 290\nwait 1\nspace 1\nwait 1");
+		Assert.Equal("Level1", Application.loadedLevelName);
+	}
+
+	/// <summary>Loads Level1 and waits for the heroine to land.</summary>
 	protected void EnterLevel1()
 	{
-		Play("click 400 290\nwait 1\nspace 1\nwait 40");
-		Assert.Equal("Level1", Application.loadedLevelName);
+		LoadLevel1();
+		Play("wait 39");
 	}
 
 	protected static T Get<T>(string objectName) where T : Component

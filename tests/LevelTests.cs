@@ -71,15 +71,9 @@ public class LevelTests : GameTest
 	{
 		// A second ladder just past the first one's rail, added before the level starts: dragging
 		// the first into its bounds must not take it up instead.
-		Play("click 400 290\nwait 1\nspace 1\nwait 1");
-		GameObject second = new GameObject("Ladder2"), rail = new GameObject("Rail2");
-		second.transform.parent = GameObject.Find("Stares").transform;
-		second.transform.position = new Vector3(0, 8, -100);
-		second.transform.localScale = new Vector3(2, 12, 2);
-		rail.transform.parent = second.transform;
-		rail.transform.position = new Vector3(0, 0, -100);
-		second.AddComponent<Renderer>();
-		rail.AddComponent<Renderer>();
+		LoadLevel1();
+		GameObject second = Scenes.Box("Ladder2", 0, 8, -100, 2, 12, 2, GameObject.Find("Stares"));
+		Scenes.Box("Rail2", 0, 0, -100, 1, 1, 1, second);
 		Play("wait 39\nright 780\nwait 2\nspace 40");
 		Assert.Equal(SimpleMove.MoveStates.grabStares, LadyState);
 		Assert.Equal(-90f, LadyAt.z);

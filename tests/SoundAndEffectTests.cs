@@ -35,10 +35,9 @@ public class SoundAndEffectTests : GameTest
 	public void Job15_WindGustsRandomSoundsAndSoundsAtAnimationFrames()
 	{
 		// A second wheel of the gear shares the first one's clip, and so its events.
-		Play("click 400 290\nwait 1\nspace 1\nwait 1");
+		LoadLevel1();
 		AnimationAudioControllerMul first = Get<AnimationAudioControllerMul>("GearWheel");
-		GameObject wheel = new GameObject("GearWheel2");
-		wheel.transform.parent = GameObject.Find("Gear").transform;
+		GameObject wheel = Scenes.Make("GearWheel2", 0, 0, 0, GameObject.Find("Gear"));
 		wheel.AddComponent<Animation>().clip = Get<Animation>("GearWheel").clip;
 		AnimationAudioControllerMul second = wheel.AddComponent<AnimationAudioControllerMul>();
 		second.audioSource = wheel.AddComponent<AudioSource>();
