@@ -30,14 +30,11 @@ public class FloorList : MonoBehaviour {
 				Borders [item].Add ((int)(item.transform.position.y - (item.transform.lossyScale.y / 2)));
 	}
 	
-	/// <summary>
-	/// maxX and minX are stored as y_max and y_min.
-	/// </summary>
-	public void AddBorder (GameObject item, int maxX, int minX)
+	public void AddBorder (GameObject item, int maxY, int minY)
 	{
 				Borders.Add (item, new List<int> ());
-				Borders [item].Add (maxX);
-				Borders [item].Add (minX);
+				Borders [item].Add (maxY);
+				Borders [item].Add (minY);
 	}
 
 	

@@ -40,17 +40,13 @@ public class GrounPictureList : MonoBehaviour {
 		
 	}
 	
-	/// <summary>
-	/// Parameter names say X/Y, but callers pass y bounds then z bounds, in the order maxY, minY,
-	/// maxZ, minZ.
-	/// </summary>
-	public void AddBorder(GameObject item, int maxX, int minX, int maxY, int minY) {
+	public void AddBorder(GameObject item, int maxY, int minY, int maxZ, int minZ) {
 			
 			Borders.Add( item, new List<int>() );
-			Borders[item].Add(maxX);
-			Borders[item].Add(minX);
 			Borders[item].Add(maxY);
-			Borders[item].Add(minY);  
+			Borders[item].Add(minY);
+			Borders[item].Add(maxZ);
+			Borders[item].Add(minZ);  
 		
 	}
 	

@@ -36,14 +36,13 @@ public class HoleList : MonoBehaviour {
 		}
 	
 	/// <summary>
-	/// Arguments must come in the stored order z_max, z_min, y_max, y_min despite the X and Y
-	/// names. Adding an existing key throws.
+	/// Arguments must come in the stored order z_max, z_min, y_max, y_min. Adding an existing key throws.
 	/// </summary>
-	public void AddBorder (GameObject item, int maxX, int minX, int maxY, int minY)
+	public void AddBorder (GameObject item, int maxZ, int minZ, int maxY, int minY)
 	{
 				Borders.Add (item, new List<int> ());
-				Borders [item].Add (maxX); //z_max
-				Borders [item].Add (minX); // z_min
+				Borders [item].Add (maxZ); //z_max
+				Borders [item].Add (minZ); // z_min
 				Borders [item].Add (maxY); //y_max
 				Borders [item].Add (minY); // y_min
 	}

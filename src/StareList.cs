@@ -91,30 +91,26 @@ public class StareList : MonoBehaviour {
 		Borders[item].Add((int)(item.transform.GetChild(0).transform.position.z - (item.transform.GetChild(0).transform.lossyScale.z/2)));
 	}
 
-	/// <summary>
-	/// Values are stored in argument order, and CreateList passes z bounds first, so maxX/minX
-	/// actually receive z values; index, not name, is the contract.
-	/// </summary>
-	public void AddBorder(GameObject item, int maxX, int minX, int maxY, int minY, int maxZ, int minZ, int railMax, int railMin)
+	public void AddBorder(GameObject item, int maxZ, int minZ, int maxX, int minX, int maxY, int minY, int railMax, int railMin)
 	{
 		Borders.Add(item, new List<int>());
 		
 		// maximum z
-		Borders[item].Add(maxX);
-		
-		// minimum z
-		Borders[item].Add(minX);
-		
-		// maximum x
-		Borders[item].Add(maxY);
-		
-		// minimum x
-		Borders[item].Add(minY);
-		
-		// Slots 4 and 5 are max and min y, as CreateList passes them.
 		Borders[item].Add(maxZ);
 		
+		// minimum z
 		Borders[item].Add(minZ);
+		
+		// maximum x
+		Borders[item].Add(maxX);
+		
+		// minimum x
+		Borders[item].Add(minX);
+		
+		// Slots 4 and 5 are max and min y, as CreateList passes them.
+		Borders[item].Add(maxY);
+		
+		Borders[item].Add(minY);
 
 		// Slots 6 and 7 are the rail's max and min z.
 		Borders[item].Add(railMax);

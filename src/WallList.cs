@@ -45,23 +45,20 @@ public class WallList : MonoBehaviour {
 
 	}
 	
-	/// <summary>
-	/// Despite the parameter names, callers pass z bounds then y bounds.
-	/// </summary>
-	public void AddBorder(GameObject item, int maxX, int minX, int maxY, int minY)
+	public void AddBorder(GameObject item, int maxZ, int minZ, int maxY, int minY)
 	{
 		Borders.Add(item, new List<int>());
 		
 		// maximum z
-		Borders[item].Add(maxX);
+		Borders[item].Add(maxZ);
 		
 		// minimum z
-		Borders[item].Add(minX);
+		Borders[item].Add(minZ);
 		
-		// maximum x
+		// maximum y
 		Borders[item].Add(maxY);
 		
-		// minimum x
+		// minimum y
 		Borders[item].Add(minY);
 
 	}
