@@ -35,14 +35,14 @@ public class CollectPictures : MonoBehaviour {
 			_firstTime = false;
 		}
 		
-		GroundPictureCheckCheck(gameObject.transform.position);
+		GroundPictureCheck(gameObject.transform.position);
 		
 	}
 	
-	private void GroundPictureCheckCheck(Vector3 newPos) {
+	private void GroundPictureCheck(Vector3 newPos) {
 		
 		int grab = 0;
-		GameObject Gpictures = null;
+		GameObject pictureFrames = null;
 		// Reset every frame, so foundMyPicture reports only a pickup made in this frame.
 		foundPicture =  FondPicture.no;
 		
@@ -61,12 +61,12 @@ public class CollectPictures : MonoBehaviour {
 							
 							//find billednummeret på picturefondet
 							grab = (item.Key.GetComponent(typeof(GroundPictureNumber)) as GroundPictureNumber).pictureNumber;
-							Gpictures = GameObject.Find("PictureFrameList");
+							pictureFrames = GameObject.Find("PictureFrameList");
 							
 							
 							//Samle det i frame controlleren
-							for(int i = 0; i < Gpictures.transform.GetChildCount(); i++) {
-								PicureFrameController _pictureController = Gpictures.transform.GetChild(i).GetComponent(typeof(PicureFrameController)) as PicureFrameController;
+							for(int i = 0; i < pictureFrames.transform.GetChildCount(); i++) {
+								PicureFrameController _pictureController = pictureFrames.transform.GetChild(i).GetComponent(typeof(PicureFrameController)) as PicureFrameController;
 								if(_pictureController.pictureNumber == grab) {
 									_pictureController.PictureCollected();
 								}

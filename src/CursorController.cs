@@ -21,14 +21,14 @@ public class CursorController : MonoBehaviour {
     GameObject DrumParent;
 	bool checkingPicture;
 	bool RotatingPartInMotion;
-	bool otherCombinatio;
+	bool otherCombination;
 
 	SimpleMove _simpleMove;
 	LockSoundHandler _lockSoundHandler;
 	PipeController _pipeController;
 
 	PictureFramePosition _pictureFrmePosition;
-	PictureController _pictureFrmePosition2;
+	PictureController _resultPictureController;
 	ResultTexture _resultTexture;
 	ZE _zE;
 
@@ -52,7 +52,7 @@ public class CursorController : MonoBehaviour {
 		_simpleMove = (SimpleMove) GameObject.Find("Lady").GetComponent(typeof(SimpleMove));
 		_lockSoundHandler = (LockSoundHandler) GameObject.Find("ConstantSound").GetComponent(typeof(LockSoundHandler));
 		_pictureFrmePosition = (PictureFramePosition) GameObject.Find("PictureShowPlane").GetComponent(typeof(PictureFramePosition));
-		_pictureFrmePosition2 = (PictureController) GameObject.Find("ResultPlane").GetComponent(typeof(PictureController));
+		_resultPictureController = (PictureController) GameObject.Find("ResultPlane").GetComponent(typeof(PictureController));
 		_resultTexture = (ResultTexture) GameObject.Find("ResultPlane").GetComponent(typeof(ResultTexture));
 		_pipeController = (PipeController) GameObject.Find("PipeController").GetComponent(typeof(PipeController));
 		DrumCheckPlane = GameObject.Find("DrumCheckPlane");
@@ -70,7 +70,7 @@ public class CursorController : MonoBehaviour {
 			checkingPicture = false;
 			_pictureFrmePosition.DeActivatePictureFrame();
             nextButtonCheck = Time.time + buttonCheckDelay;
-			this.ActivateCursot();
+			this.ActivateCursor();
 		} 
 
         if (activeCursor == true)
@@ -84,7 +84,7 @@ public class CursorController : MonoBehaviour {
             if (Time.time > nextButtonCheck && Input.GetAxis("Horizontal") > 0 && RotatingPartInMotion==false)
             {
                 nextButtonCheck = Time.time + buttonCheckDelay;
-                _moveForward.z = MoveRght();
+                _moveForward.z = MoveRight();
             }
 			else if (Time.time > nextButtonCheck && Input.GetAxis("Horizontal") < 0 && RotatingPartInMotion==false)
             {
@@ -100,15 +100,15 @@ public class CursorController : MonoBehaviour {
 					// Combination 0 opens the lock; other combinations only affect whether a wrong
 					// result is signalled.
 					combinationCheckResult = _drumdataCheck.CheckCombination (0);
-                    if (Application.loadedLevelName == "Level1") if (_drumdataCheck.CheckCombination(1) == true) { } else otherCombinatio = false;
-                    if (Application.loadedLevelName == "Level2") if (_drumdataCheck.CheckCombination(1) == true) { } else otherCombinatio = false;
-                    if (Application.loadedLevelName == "Level3") if (_drumdataCheck.CheckCombination(1) == true) { } else otherCombinatio = false;
-                    if (Application.loadedLevelName == "Level4") if (_drumdataCheck.CheckCombination(1) == true) { } else otherCombinatio = false;
+                    if (Application.loadedLevelName == "Level1") if (_drumdataCheck.CheckCombination(1) == true) { } else otherCombination = false;
+                    if (Application.loadedLevelName == "Level2") if (_drumdataCheck.CheckCombination(1) == true) { } else otherCombination = false;
+                    if (Application.loadedLevelName == "Level3") if (_drumdataCheck.CheckCombination(1) == true) { } else otherCombination = false;
+                    if (Application.loadedLevelName == "Level4") if (_drumdataCheck.CheckCombination(1) == true) { } else otherCombination = false;
 					// On Level5 a match with combination 2 shows the hint picture and suppresses
-					// the wrong feedback; a match with 1 leaves otherCombinatio at its previous
+					// the wrong feedback; a match with 1 leaves otherCombination at its previous
 					// value.
 					if (Application.loadedLevelName == "Level5") if (_drumdataCheck.CheckCombination(1) == true) { } else if(_drumdataCheck.CheckCombination(2) == true) {
-							_pictureFrmePosition2.ActivatePictureFrame();
+							_resultPictureController.ActivatePictureFrame();
 							// _zE is only found on Level5, so this branch depends on that level
 							// check.
 							_resultTexture.Custom(_zE.m1);
@@ -117,8 +117,8 @@ public class CursorController : MonoBehaviour {
 							_resultTexture.nextSpaceCheck = Time.time + 0.5f;
 							_resultTexture.close = true;
 						}
-						otherCombinatio = true;
-					} else otherCombinatio = false;
+						otherCombination = true;
+					} else otherCombination = false;
 
 					if (combinationCheckResult == true) {
                         if (Application.loadedLevelName != "Level6")
@@ -133,7 +133,7 @@ public class CursorController : MonoBehaviour {
                             ((Manager)GameObject.Find("SwitchLevel").GetComponent(typeof(Manager))).GoToNextLevel();
                         }
 					}
-					else if (combinationCheckResult == false && otherCombinatio == false)
+					else if (combinationCheckResult == false && otherCombination == false)
                 	{
 						_lockSoundHandler.sound_enterWrong();
 						DrumCheckPlane.transform.renderer.material = WrongTexture;
@@ -202,7 +202,7 @@ public class CursorController : MonoBehaviour {
 	/// <summary>
 	/// Clamped at maxPositions; the edge plays a different sound and returns the same z.
 	/// </summary>
-	float MoveRght()
+	float MoveRight()
 	{
 		if (currentPosition != maxPositions)
 		{
@@ -234,7 +234,7 @@ public class CursorController : MonoBehaviour {
     /// Resets to slot 0 and re-reads the slot count, since DrumPosition rebuilds the list before
     /// calling this.
     /// </summary>
-    public void ActivateCursot()
+    public void ActivateCursor()
     {
         Vector3 _move = gameObject.transform.position;
         _move.z = _drumPosition.ObjectPosition[0];

@@ -32,7 +32,7 @@ public class DrumDataCheck : MonoBehaviour {
         set { InputResults = value; }
     }
 
-    public int MyResultCpount
+    public int MyResultCount
     {
         get 
         {

@@ -53,7 +53,7 @@ public class DrumPosition : MonoBehaviour {
 		}
 		Position.Add(DrumCheckPlane.transform.position.z);
 		Position.Add(DrumExitPlane.transform.position.z);
-		_cursorController.ActivateCursot();
+		_cursorController.ActivateCursor();
 	}
 
 	void myPositions ()

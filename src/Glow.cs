@@ -32,10 +32,10 @@ public class Glow : MonoBehaviour {
 		}
 
 		
-		float m_Alpha = minAlpha + Mathf.PingPong(step, maxAlpha - minAlpha);
+		float alpha = minAlpha + Mathf.PingPong(step, maxAlpha - minAlpha);
 
 
-		glowMat.color = new Color(glowMat.color.r,glowMat.color.g,glowMat.color.b,m_Alpha);
+		glowMat.color = new Color(glowMat.color.r,glowMat.color.g,glowMat.color.b,alpha);
 		
 	}
 }

@@ -17,14 +17,14 @@ public class PictureController : MonoBehaviour {
 	public void ActivatePictureFrame() {
 		
 		Vector3 RealPosition = gameObject.transform.position;
-		GameObject Camera = GameObject.Find("Main Camera");
+		GameObject mainCamera = GameObject.Find("Main Camera");
 		
 		transform.renderer.enabled = true;
 		// Places the frame distanceFromcamera along world x from the object named "Main Camera",
 		// at the camera's height and depth.
-		RealPosition.x = Camera.transform.position.x + distanceFromcamera;
-		RealPosition.y = Camera.transform.position.y;
-		RealPosition.z = Camera.transform.position.z;
+		RealPosition.x = mainCamera.transform.position.x + distanceFromcamera;
+		RealPosition.y = mainCamera.transform.position.y;
+		RealPosition.z = mainCamera.transform.position.z;
 		gameObject.transform.position = RealPosition;
 	}
 	

@@ -50,8 +50,8 @@ public class SingleRotatingPartData : MonoBehaviour {
 		// has reached endEngle.
 		if(this.CheckQueue()) {
 			if(!Rotating) {
-				this.RotateLogical(this.LastQueueEntry());
-				this.RotateGraphical(this.LastQueueEntry());
+				this.RotateLogical(this.FirstQueueEntry());
+				this.RotateGraphical(this.FirstQueueEntry());
 				this.DeleteFromQueue();
 			}
 		}
@@ -187,10 +187,9 @@ public class SingleRotatingPartData : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Despite the name, this returns the oldest entry (index 0), so the queue runs first in, first
-	/// out.
+	/// Returns the oldest entry (index 0), so the queue runs first in, first out.
 	/// </summary>
-	private int LastQueueEntry() {
+	private int FirstQueueEntry() {
 		return(RotationQueue[0]);
 	}
 	
@@ -203,18 +202,18 @@ public class SingleRotatingPartData : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// ee is the target angle, prev and next are the z angles before and after this frame's step.
+	/// target is the end angle, prev and next are the z angles before and after this frame's step.
 	/// </summary>
-	private float AngleCheck(float prev, float next, bool direction, float ee ) {
+	private float AngleCheck(float prev, float next, bool direction, float target) {
 		float tempEngle = 0;
-		tempEngle = ee;
+		tempEngle = target;
 			if(direction) {
-				if(ee < prev && next > prev) {
-					tempEngle = 360 + ee;
+				if(target < prev && next > prev) {
+					tempEngle = 360 + target;
 				}
 			} else {
-				if(ee < prev && next > prev) {
-					tempEngle = 360 - ee;
+				if(target < prev && next > prev) {
+					tempEngle = 360 - target;
 				}
 			}
 		return(tempEngle);

@@ -149,7 +149,7 @@ public class SoundAndEffectTests : GameTest
 		Assert.Equal(8, drum.DrumLogicalState);
 		Assert.Equal(280f, drum.transform.rotation.eulerAngles.z, 2);
 
-		Assert.Equal(3, check.MyResultCpount);
+		Assert.Equal(3, check.MyResultCount);
 		Assert.False(check.CheckCombination(3));
 		Assert.False(check.CheckCombination(-1));
 		for (int i = 1; i <= 4; i++)
