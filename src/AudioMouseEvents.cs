@@ -25,7 +25,7 @@ public class AudioMouseEvents : MonoBehaviour
 		// Place audio in front of camera.
 		// Cannot place it on the camera, because the cameras
 		// position is determined by another script.
-		GameObject Cam = (GameObject) GameObject.Find("Main Camera");
+		GameObject Cam = GameObject.Find("Main Camera");
 		Camera MC = (Camera) Cam.GetComponent(typeof(Camera));
 		
 		musicSource.transform.position = MC.transform.position;

@@ -16,8 +16,7 @@ public class CollectIndicator : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(show) {
-			Vector3 s = new Vector3();
-			s = transform.localScale;
+			Vector3 s = transform.localScale;
 			// Grows to just over 1.5, then shrinks below 0, then hides at zero scale and stops.
 			if(grow) {
 				s.x += speed*Time.deltaTime;

@@ -48,7 +48,7 @@ public class CollectPictures : MonoBehaviour {
 		
 		// Values hold maxY, minY, maxZ, minZ as ints. The test is strict, so a position exactly on
 		// a border does not count.
-		foreach(KeyValuePair<GameObject, System.Collections.Generic.List<int>> item in _grounPictureList.Borders)	{
+		foreach(KeyValuePair<GameObject, List<int>> item in _grounPictureList.Borders)	{
 			if(gameObject.transform.position.y < item.Value[0]) {
 				if(gameObject.transform.position.y > item.Value[1]) {
 					if(gameObject.transform.position.z > item.Value[3]) {

@@ -21,7 +21,7 @@ public class FadeInOut : MonoBehaviour
 	{
 		// Without the SwitchLevel object no texture is loaded, so the hint disables itself
 		// instead.
-		if(!(bool)GameObject.Find("SwitchLevel")) DisableSelf();
+		if(!GameObject.Find("SwitchLevel")) DisableSelf();
 		
 		fadeColor.a = 0.0F;
 		

@@ -22,7 +22,6 @@ public class Glow : MonoBehaviour {
 	}
 
 	void PulseGlow(){
-		Renderer rd = transform.renderer;
 		
 		// Step rises by 0.01 at most once per frame and at most every 0.03 s. PingPong over 0.15
 		// swings alpha from 0.1 to 0.25 and back.

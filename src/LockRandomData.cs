@@ -59,7 +59,6 @@ public class LockRandomData : MonoBehaviour {
 
     void SetUpPictureNumberts(List<int> NumbersForPictures)
     {
-        GameObject _PictureFrameList = GameObject.Find("PictureFrameList");
         for (int i = 0; i < _PictureFrameList.transform.GetChildCount(); i++)
         {
             ((PicureFrameController)_PictureFrameList.transform.GetChild(i).GetComponent(typeof(PicureFrameController))).myLockNumber = NumbersForPictures[((PicureFrameController)_PictureFrameList.transform.GetChild(i).GetComponent(typeof(PicureFrameController))).pictureNumber - 1];

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class PictureFrameActions : MonoBehaviour {
 	
@@ -34,9 +33,6 @@ public class PictureFrameActions : MonoBehaviour {
 		
 	// Update is called once per frame
 	void Update () {
-		List<float> tempSize = new List<float>();
-
-		
 		if(_firstTime) {
 			// Read on the first Update so the PictureFrameList children exist; pictureCount is the
 			// highest picture number.
@@ -57,8 +53,7 @@ public class PictureFrameActions : MonoBehaviour {
 				ShowPicture(activePicture);
 				// Every browsed picture needs a size registered in AddShapeSize, or GetShapeSize
 				// throws.
-				tempSize = _mainPictureController.GetShapeSize(activePicture);
-				_planeResize.NewSize = tempSize;
+				_planeResize.NewSize = _mainPictureController.GetShapeSize(activePicture);
 				_planeResize.ChangeSize();
 				_lockSoundHandler.sound_switchPicture();
 				
@@ -67,8 +62,7 @@ public class PictureFrameActions : MonoBehaviour {
 				activePicture = PrevPicture(activePicture);
 				
 				ShowPicture(activePicture);
-				tempSize = _mainPictureController.GetShapeSize(activePicture);
-				_planeResize.NewSize = tempSize;
+				_planeResize.NewSize = _mainPictureController.GetShapeSize(activePicture);
 				_planeResize.ChangeSize();
 				_lockSoundHandler.sound_switchPicture();
 				

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 
 /// <summary>
@@ -32,13 +31,9 @@ public class PictureFramePosition : MonoBehaviour {
 
     public void ActivatePictureFrame()
     {
-        List<float> newSize = new List<float>();
-
         //move the frame out to be in front of the person looking at it
         Vector3 PFpos = gameObject.transform.position;
         GameObject myCamera = GameObject.Find("Main Camera");
-        GameObject myClue = GameObject.Find("Clue");
-        GameObject myNumber = GameObject.Find("Number");
 
         // The frame sits distanceFromcamera along world x from the camera, at the camera's height
         // and depth, so the camera must face along +x to see it.
@@ -51,8 +46,7 @@ public class PictureFramePosition : MonoBehaviour {
 
         // Picture 1 is shown, so its stored size is what the plane animates to; the list is read
         // as [height, width] by PlaneResize.
-        newSize = _mainPictureController.GetShapeSize(1);
-        _planeResize. NewSize=newSize;
+        _planeResize.NewSize = _mainPictureController.GetShapeSize(1);
         _planeResize.ChangeSize();
         _pictureFrameActions.myActivePicture = 1;
     }

@@ -303,8 +303,7 @@ public class SimpleMove : MonoBehaviour
 
 							if (newPosEN.z < Elevator.transform.position.z)
 							{
-								var newP = Elevator.transform.position;
-								newPosEN.z = newP.z;
+								newPosEN.z = Elevator.transform.position.z;
 								endLevelState = EndLevelStates.Rotaiting90;
 							}
 						}
@@ -339,8 +338,7 @@ public class SimpleMove : MonoBehaviour
 						
 						if (newPosEN.x > Elevator.transform.position.x)
 						{
-							var newP = Elevator.transform.position;
-							newPosEN.x = newP.x;
+							newPosEN.x = Elevator.transform.position.x;
 							endLevelState = EndLevelStates.Rotaiting180;
 
 							Debug.Log("q");
@@ -416,8 +414,7 @@ public class SimpleMove : MonoBehaviour
 
 							if (newPosEN.y > Elevator.transform.GetChild(2).transform.position.y)
 							{
-								var newP = Elevator.transform.GetChild(2).transform.position;
-								newPosEN.y = newP.y;
+								newPosEN.y = Elevator.transform.GetChild(2).transform.position.y;
 								this._elevatorController.OpenGates();
 
 

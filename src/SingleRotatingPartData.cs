@@ -205,8 +205,7 @@ public class SingleRotatingPartData : MonoBehaviour {
 	/// target is the end angle, prev and next are the z angles before and after this frame's step.
 	/// </summary>
 	private float AngleCheck(float prev, float next, bool direction, float target) {
-		float tempEngle = 0;
-		tempEngle = target;
+		float tempEngle = target;
 			if(direction) {
 				if(target < prev && next > prev) {
 					tempEngle = 360 + target;
