@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Manager : MonoBehaviour {
+public class Manager : MonoBehaviour {
 	
 	public enum ActiveState {
         ChooseLang,
@@ -224,9 +224,7 @@ public partial class Manager : MonoBehaviour {
 			2*140, //twice the width of the message
 			2*50  //twice the height
 		);
-        Rect s = new Rect(expectedSize);
-
-        GUI.Label(s , Translator.gettext("Escape"));
+        GUI.Label(expectedSize, Translator.gettext("Escape"));
 		if(inGameMovie == null){
 			Debug.LogError("null in game movie");
 			return;

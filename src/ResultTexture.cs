@@ -34,7 +34,7 @@ public class ResultTexture : MonoBehaviour {
             ((PictureController)transform.gameObject.GetComponent(typeof(PictureController))).DeActivatePictureFrame();
 			// Pushes the cursor's next button check 0.5 s out so the same Jump press is not taken
 			// again by the cursor.
-			_cursorController.setnextButtoncheck= Time.time + 0.5f;
+			_cursorController.setnextButtoncheck= Time.time + buttonCheckDelay;
 			close = false;
         }
 	}
