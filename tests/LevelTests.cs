@@ -13,7 +13,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job5_SheFallsOntoTheFloorWalksStandsAndStopsAtTheWall()
+	public void SheFallsOntoTheFloorWalksStandsAndStopsAtTheWall()
 	{
 		Play("click 400 290\nwait 1\nspace 1\nwait 2");
 		Assert.True(LadyAt.y > 1.4f);
@@ -39,7 +39,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job6_AtTheLadderSheIsPulledToItsCentreClimbsUpStopsAtTheHoleAndClimbsDown()
+	public void AtTheLadderSheIsPulledToItsCentreClimbsUpStopsAtTheHoleAndClimbsDown()
 	{
 		EnterLevel1();
 		Play("right 780\nwait 2\nup 20");
@@ -67,7 +67,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job7_HoldingSpaceDragsTheLadderAlongItsRailAndLettingGoMeasuresItAgain()
+	public void HoldingSpaceDragsTheLadderAlongItsRailAndLettingGoMeasuresItAgain()
 	{
 		// A second ladder just past the first one's rail, added before the level starts: dragging
 		// the first into its bounds must not take it up instead.
@@ -98,7 +98,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job8_WalkingIntoAPictureHidesItFillsItsFrameAndPlaysThePickUpSound()
+	public void WalkingIntoAPictureHidesItFillsItsFrameAndPlaysThePickUpSound()
 	{
 		EnterLevel1();
 		PicureFrameController frame = Get<PicureFrameController>("Frame2");
@@ -122,7 +122,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job9_AtThePictureWallSpaceOpensTheViewerAndTheArrowsBrowseWithWrapAround()
+	public void AtThePictureWallSpaceOpensTheViewerAndTheArrowsBrowseWithWrapAround()
 	{
 		EnterLevel1();
 		Play("right 150\nwait 5\nspace 1\nwait 40");

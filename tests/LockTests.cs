@@ -41,7 +41,7 @@ public class LockTests : GameTest
 	static List<int> Code { get { return Get<DrumDataCheck>("CodeLockMain").Results[0]; } }
 
 	[Fact]
-	public void Job10_TheLockOpensInFrontOfTheCameraAndTheCursorTurnsTheDrumsAndTheirCouplings()
+	public void TheLockOpensInFrontOfTheCameraAndTheCursorTurnsTheDrumsAndTheirCouplings()
 	{
 		OpenLock();
 		Assert.Equal(new Vector3(0, -15, -83).ToString(), GameObject.Find("MainOrganPosition").transform.position.ToString());
@@ -93,7 +93,7 @@ public class LockTests : GameTest
 	}
 
 	[Fact]
-	public void Job11_TheRightCodeOpensTheLockAndStartsTheEndOfTheLevel()
+	public void TheRightCodeOpensTheLockAndStartsTheEndOfTheLevel()
 	{
 		OpenLock();
 		Enter(Code);
@@ -111,7 +111,7 @@ public class LockTests : GameTest
 	}
 
 	[Fact]
-	public void Job11_AWrongCodePlaysTheWrongSoundAndShowsTheWrongMaterialForTwoSeconds()
+	public void AWrongCodePlaysTheWrongSoundAndShowsTheWrongMaterialForTwoSeconds()
 	{
 		OpenLock();
 		MoveTo(5);
@@ -127,7 +127,7 @@ public class LockTests : GameTest
 	}
 
 	[Fact]
-	public void Job11_OnLevel5Combination2ShowsZEsPictureWhichSpaceCloses()
+	public void OnLevel5Combination2ShowsZEsPictureWhichSpaceCloses()
 	{
 		OpenLock("5");
 		Enter(new List<int> { 9, 9, 9, 9 });
@@ -143,7 +143,7 @@ public class LockTests : GameTest
 	}
 
 	[Fact]
-	public void Job12_ARightCodeOnEachLevelLeadsToTheNextOneLevel6GoesOnAtOnceThenEndAndStart()
+	public void ARightCodeOnEachLevelLeadsToTheNextOneLevel6GoesOnAtOnceThenEndAndStart()
 	{
 		EnterLevel1();
 		for (int level = 1; level <= 6; level++)
@@ -172,7 +172,7 @@ public class LockTests : GameTest
 	}
 
 	[Fact]
-	public void Job12_SheRidesTheElevatorAndTheManagerLoadsTheNextLevel()
+	public void SheRidesTheElevatorAndTheManagerLoadsTheNextLevel()
 	{
 		OpenLock();
 		Enter(Code);

@@ -7,7 +7,7 @@ public class SoundAndEffectTests : GameTest
 	static AudioSource Music { get { return Get<levelMusic>("LevelMusic").musicAudioSource; } }
 
 	[Fact]
-	public void Job15_TheLevelMusicStartsAfter40StepsAlternatesAndFadesInTheLock()
+	public void TheLevelMusicStartsAfter40StepsAlternatesAndFadesInTheLock()
 	{
 		Play("click 400 290\nwait 1\nspace 1\nwait 45");
 		Assert.Equal("Level1", Application.loadedLevelName);
@@ -32,7 +32,7 @@ public class SoundAndEffectTests : GameTest
 	}
 
 	[Fact]
-	public void Job15_WindGustsRandomSoundsAndSoundsAtAnimationFrames()
+	public void WindGustsRandomSoundsAndSoundsAtAnimationFrames()
 	{
 		// A second wheel of the gear shares the first one's clip, and so its events.
 		LoadLevel1();
@@ -65,7 +65,7 @@ public class SoundAndEffectTests : GameTest
 	}
 
 	[Fact]
-	public void Job16_GlowSpinArrowsPhantomsAndTheCluesLanguage()
+	public void GlowSpinArrowsPhantomsAndTheCluesLanguage()
 	{
 		Play("click 620 290\nwait 1\nspace 1\nwait 40");
 		Assert.Equal("Clues1", GameObject.Find("Clue").transform.renderer.material.name);
@@ -91,7 +91,7 @@ public class SoundAndEffectTests : GameTest
 	}
 
 	[Fact]
-	public void Job17_PublicCallsResizeOverTimeColourTheResultReverseAClipAndAddBorders()
+	public void PublicCallsResizeOverTimeColourTheResultReverseAClipAndAddBorders()
 	{
 		EnterLevel1();
 		// Under a parent of scale (1, 2, 2) the plane still reaches its own size and stays there.

@@ -7,7 +7,7 @@ public class StartAndEndTests : GameTest
 	static AudioMouseEvents Sounds { get { return Get<AudioMouseEvents>("SwitchLevel"); } }
 
 	[Fact]
-	public void Job1_FlagsHoverPlayTheCursorSoundOnceAndSelectingLoadsTheLanguageAndTheFilm()
+	public void FlagsHoverPlayTheCursorSoundOnceAndSelectingLoadsTheLanguageAndTheFilm()
 	{
 		Play("mouse 620 290");
 		Assert.Contains("texture flag_da_hover", Engine.drawn);
@@ -28,7 +28,7 @@ public class StartAndEndTests : GameTest
 	}
 
 	[Fact]
-	public void Job2_TheFilmShowsTheTranslatedLabelAndSpaceLeavesItFadesTheMusicAndLoadsLevel1()
+	public void TheFilmShowsTheTranslatedLabelAndSpaceLeavesItFadesTheMusicAndLoadsLevel1()
 	{
 		Play("click 620 290\nwait 2");
 		Assert.Contains("label \"Tryk på mellemrum for at springe filmen over\"", Engine.drawn);
@@ -40,7 +40,7 @@ public class StartAndEndTests : GameTest
 	}
 
 	[Fact]
-	public void Job2_TheFilmsEndAlsoLoadsLevel1()
+	public void TheFilmsEndAlsoLoadsLevel1()
 	{
 		Play("click 400 290\nwait 590");
 		Assert.Equal("Start", Application.loadedLevelName);
@@ -50,7 +50,7 @@ public class StartAndEndTests : GameTest
 	}
 
 	[Fact]
-	public void Job4_TheEndFilmThenTheLoopFilmAndScrollingCreditsWithMusicAndSpaceGoesBackToStart()
+	public void TheEndFilmThenTheLoopFilmAndScrollingCreditsWithMusicAndSpaceGoesBackToStart()
 	{
 		EnterLevel1();
 		Play("type level7\nwait 2");

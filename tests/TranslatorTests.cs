@@ -17,7 +17,7 @@ public class TranslatorTests : GameTest
 	[InlineData("\r\n")]
 	[InlineData("\r")]
 	[InlineData("\n")]
-	public void Job3_EveryLineEndingWithCommentsAndALastLineWithoutAnEnding(string end)
+	public void EveryLineEndingWithCommentsAndALastLineWithoutAnEnding(string end)
 	{
 		Translator t = Load("# comment" + end + end + "msgid \"Hello\"" + end + "msgstr \"Hej med dig\"" + end + "msgid \"Bye\"" + end + "msgstr \"Farvel\"");
 		Assert.Equal("Hej med dig", t.Translate("Hello"));
@@ -25,7 +25,7 @@ public class TranslatorTests : GameTest
 	}
 
 	[Fact]
-	public void Job3_MissingKeysAndImagesFallBackAndWarnOncePerKeyWhenAsked()
+	public void MissingKeysAndImagesFallBackAndWarnOncePerKeyWhenAsked()
 	{
 		Translator t = Load("msgid \"Hello\"\nmsgstr \"Hej\"");
 		Assert.Equal("Nope", Translator.gettext("Nope"));
@@ -43,7 +43,7 @@ public class TranslatorTests : GameTest
 	}
 
 	[Fact]
-	public void Job3_AnUnknownLanguageKeepsTheLoadedOneAndLogsAnError()
+	public void AnUnknownLanguageKeepsTheLoadedOneAndLogsAnError()
 	{
 		Play("wait 1");
 		TranslationController controller = Get<TranslationController>("SwitchLevel");

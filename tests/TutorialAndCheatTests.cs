@@ -8,7 +8,7 @@ public class TutorialAndCheatTests : GameTest
 	static bool HintGone(string hint) { return !GameObject.Find(hint); }
 
 	[Fact]
-	public void Job13_TheHintsShowAndHideAsSheMeetsTheLadderAndTheOrgan()
+	public void TheHintsShowAndHideAsSheMeetsTheLadderAndTheOrgan()
 	{
 		EnterLevel1();
 		Play("wait 80");
@@ -34,7 +34,7 @@ public class TutorialAndCheatTests : GameTest
 	}
 
 	[Fact]
-	public void Job14_LevelEasyHardAndTutorialoffCheats()
+	public void LevelEasyHardAndTutorialoffCheats()
 	{
 		EnterLevel1();
 		Play("type tutorialoff\nright 780\nwait 60");
@@ -51,7 +51,7 @@ public class TutorialAndCheatTests : GameTest
 	}
 
 	[Fact]
-	public void Job14_LfkmitOpensTheLockOnlyFromInsideIt()
+	public void LfkmitOpensTheLockOnlyFromInsideIt()
 	{
 		EnterLevel1();
 		Play("right 1300\nwait 5\ntype lfkmit\nwait 2");
