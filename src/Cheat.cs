@@ -35,7 +35,7 @@ Cheat : MonoBehaviour {
 
 		// The tutorial sequence is only watched in the Level1 scene.
 		if(Application.loadedLevelName == "Level1" ){
-			checkTutoral();
+			checkTutorial();
 		}
 	}
 
@@ -43,7 +43,7 @@ Cheat : MonoBehaviour {
 	/// Keys t,u,t,o,r,i,a,l,o,f,f in order turn the tutorial off on the last f. A listed key
 	/// pressed at the wrong step leaves the count unchanged; any other key resets it to 0.
 	/// </summary>
-	void checkTutoral(){
+	void checkTutorial(){
 
 		if(Input.GetKeyDown("t")){
 			if(tutorialCount == 0){
@@ -129,7 +129,7 @@ Cheat : MonoBehaviour {
 			}
 
 		}else if(Input.GetKeyDown("t") && nextLevelCheetCount == 5){
-			_simpleMove.LoadNextLeveFast();
+			_simpleMove.LoadNextLevelFast();
 
 		}else if(Input.anyKeyDown){
 			nextLevelCheetCount =0;

@@ -27,7 +27,7 @@ public class CursorController : MonoBehaviour {
 	LockSoundHandler _lockSoundHandler;
 	PipeController _pipeController;
 
-	PictureFramePosition _pictureFrmePosition;
+	PictureFramePosition _pictureFramePosition;
 	PictureController _resultPictureController;
 	ResultTexture _resultTexture;
 	ZE _zE;
@@ -51,7 +51,7 @@ public class CursorController : MonoBehaviour {
 		_MainOrganPosition = (MainOrganPosition) GameObject.Find("MainOrganPosition").GetComponent(typeof(MainOrganPosition));
 		_simpleMove = (SimpleMove) GameObject.Find("Lady").GetComponent(typeof(SimpleMove));
 		_lockSoundHandler = (LockSoundHandler) GameObject.Find("ConstantSound").GetComponent(typeof(LockSoundHandler));
-		_pictureFrmePosition = (PictureFramePosition) GameObject.Find("PictureShowPlane").GetComponent(typeof(PictureFramePosition));
+		_pictureFramePosition = (PictureFramePosition) GameObject.Find("PictureShowPlane").GetComponent(typeof(PictureFramePosition));
 		_resultPictureController = (PictureController) GameObject.Find("ResultPlane").GetComponent(typeof(PictureController));
 		_resultTexture = (ResultTexture) GameObject.Find("ResultPlane").GetComponent(typeof(ResultTexture));
 		_pipeController = (PipeController) GameObject.Find("PipeController").GetComponent(typeof(PipeController));
@@ -68,7 +68,7 @@ public class CursorController : MonoBehaviour {
 		// Jump closes the picture and restores the cursor at slot 0.
 		if (checkingPicture == true && Time.time > nextButtonCheck && Input.GetAxis ("Jump") > 0) {
 			checkingPicture = false;
-			_pictureFrmePosition.DeActivatePictureFrame();
+			_pictureFramePosition.DeActivatePictureFrame();
             nextButtonCheck = Time.time + buttonCheckDelay;
 			this.ActivateCursor();
 		} 
@@ -154,7 +154,7 @@ public class CursorController : MonoBehaviour {
 				else if (currentPosition == 0)
 				{
 					_lockSoundHandler.sound_checkPicture();
-					_pictureFrmePosition.ActivatePictureFrame();
+					_pictureFramePosition.ActivatePictureFrame();
 					DeActivateCursor();
 					checkingPicture=true;
 				}

@@ -21,12 +21,12 @@ public class LockRandomData : MonoBehaviour {
 	
 	}
 
-	List<int> GenerateNumbersForPictures(int TotallPictureNumber)
+	List<int> GenerateNumbersForPictures(int TotalPictureNumber)
 	{
 		List<int> PictureNumbers = new List<int>();
 		
         int random ;
-        while (PictureNumbers.Count < TotallPictureNumber)
+        while (PictureNumbers.Count < TotalPictureNumber)
 		{
             // Values are 1..9 with no repeats, so more than nine pictures would loop forever.
             random = Random.Range(1, 10);
@@ -57,7 +57,7 @@ public class LockRandomData : MonoBehaviour {
         return CorrectCombination;
     }
 
-    void SetUpPictureNumberts(List<int> NumbersForPictures)
+    void SetUpPictureNumbers(List<int> NumbersForPictures)
     {
         for (int i = 0; i < _PictureFrameList.transform.GetChildCount(); i++)
         {
@@ -85,7 +85,7 @@ public class LockRandomData : MonoBehaviour {
     {
         PictureRandomNumbers = GenerateNumbersForPictures(_PictureFrameList.transform.GetChildCount());
         LockRandomNumbers = GenerateLockCombination(((MainPictureController)_PictureFrameList.GetComponent(typeof(MainPictureController))).myPictureCorrectOrder, this.PictureRandomNumbers);
-        SetUpPictureNumberts(PictureRandomNumbers);
+        SetUpPictureNumbers(PictureRandomNumbers);
         SetUpCorrectCombination(LockRandomNumbers);
     }
 }

@@ -90,9 +90,9 @@ public class PictureFrameActions : MonoBehaviour {
 		return(next);
 	}
 	
-	public void ShowPicture(int pictureNuber) {
-		this.gameObject.transform.renderer.material = _mainPictureController.GetPictureMaterial(pictureNuber);
-		Number.transform.renderer.material = _mainPictureController.GetPictureNumberMaterial(pictureNuber);
+	public void ShowPicture(int pictureNumber) {
+		this.gameObject.transform.renderer.material = _mainPictureController.GetPictureMaterial(pictureNumber);
+		Number.transform.renderer.material = _mainPictureController.GetPictureNumberMaterial(pictureNumber);
 	}
 
 }

@@ -7,7 +7,7 @@ public class SimpleMove : MonoBehaviour
 	private WallList _wallList;
 	private HoleList _holeList;
 	private MainPictureController _mainPictureController;
-	private PictureFramePosition _pictureFrmePosition;
+	private PictureFramePosition _pictureFramePosition;
 	private OrganInGamePosition _organInGamePosition;
 	private MainOrganPosition _mainOrganPosition;
 	private CursorController _cursorController;
@@ -236,7 +236,7 @@ public class SimpleMove : MonoBehaviour
 
 			this._mainPictureController = (MainPictureController) GameObject.Find("PictureFrameList").GetComponent(typeof (MainPictureController));
 
-			this._pictureFrmePosition = (PictureFramePosition) GameObject.Find("PictureShowPlane").GetComponent(typeof(PictureFramePosition));
+			this._pictureFramePosition = (PictureFramePosition) GameObject.Find("PictureShowPlane").GetComponent(typeof(PictureFramePosition));
 
 			this._organInGamePosition = (OrganInGamePosition) GameObject.Find("OrganTrigger").GetComponent(typeof(OrganInGamePosition));
 
@@ -809,7 +809,7 @@ public class SimpleMove : MonoBehaviour
 							{
 								nextButtonCheck = Time.time + buttonCheckDelay;
 								this.moveState = MoveStates.checkPictures;
-								_pictureFrmePosition.ActivatePictureFrame();
+								_pictureFramePosition.ActivatePictureFrame();
 							}
 						}
 					}
@@ -838,7 +838,7 @@ public class SimpleMove : MonoBehaviour
 								this.moveState = MoveStates.standRight;
 							}
 	
-							_pictureFrmePosition.DeActivatePictureFrame();
+							_pictureFramePosition.DeActivatePictureFrame();
 
 						}
 					}
@@ -1680,7 +1680,7 @@ public class SimpleMove : MonoBehaviour
 	/// <summary>
 	/// This only works while the organ puzzle is open.
 	/// </summary>
-	public void LoadNextLeveFast()
+	public void LoadNextLevelFast()
 	{
 		if (this.moveState == MoveStates.checkPuzzle)
 		{
