@@ -36,7 +36,8 @@ public class HoleList : MonoBehaviour {
 		}
 	
 	/// <summary>
-	/// Arguments must come in the stored order z_max, z_min, y_max, y_min. Adding an existing key throws.
+	/// Arguments must come in the stored order z_max, z_min, y_max, y_min. Adding an existing key
+	/// throws.
 	/// </summary>
 	public void AddBorder (GameObject item, int maxZ, int minZ, int maxY, int minY)
 	{
